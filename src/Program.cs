@@ -15,11 +15,16 @@ namespace getHDSerial
             ManagementObjectSearcher wmi = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMedia");
             foreach (ManagementObject item in wmi.Get())
             {
-                hd = item.GetPropertyValue("SerialNumber").ToString().Trim();
-                // Only the first device WMI returns is used, so the digest depends on the
+                hd = item.GetPropertyValue("SerialNumber")?.ToString().Trim();
+                // Only the first device with a serial number is used, so the digest depends on the
                 // enumeration order.
-                break;
+                if (hd != null) break;
 
+            }
+            if (hd == null)
+            {
+                Console.Error.WriteLine("No disk serial number found");
+                Environment.Exit(1);
             }
             //MD5操作类
             MD5CryptoServiceProvider md5Hasher = new MD5CryptoServiceProvider();

@@ -1,7 +1,6 @@
 // Stand-in for WMI (System.Management), a Windows service that Linux lacks.
 // Win32_PhysicalMedia: each device under /sys/block (or the folder SYSFS_BLOCK names),
 // in name order, that has a serial file becomes one object with that SerialNumber.
-using System;
 using System.Collections.Generic;
 using System.IO;
 
