@@ -32,14 +32,14 @@ namespace getHDSerial
             byte[] hashedDataBytes = md5Hasher.ComputeHash(Encoding.Default.GetBytes(hd));
             
             //构造函数重新初始化 System.Text.StringBuilder 类的新实例
-            StringBuilder tmp = new StringBuilder();
+            StringBuilder hex = new StringBuilder();
             for (int i = 0; i < hashedDataBytes.Length; i++)
             {
                 // "x2" gives two lowercase hex digits per byte, so the 16-byte MD5 digest prints
                 // as 32 characters.
-                tmp.Append(hashedDataBytes[i].ToString("x2"));
+                hex.Append(hashedDataBytes[i].ToString("x2"));
             }
-            Console.Write(tmp.ToString());
+            Console.Write(hex.ToString());
         }
     }
 }
